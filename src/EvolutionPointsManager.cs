@@ -1,0 +1,54 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+
+public class EvolutionPointsManager : MonoBehaviour {
+
+    public float TotalEvolutionPoints;
+    public Text evolutionPointsText;
+
+    public void addEvolutionsPoints()
+    {
+        StartCoroutine(ShowAndHideEvolutionPointsText());
+    }
+    
+    float generateEvolutionPoints()
+    {
+        float tmp = 0;
+        int alertCounter = GameData.instance.pet.weightAlert;
+        int witnessCounter = GameData.instance.pet.witnessAliveCounter;
+        int poopOnScreen = GameData.instance.pet.poopOnScreen;
+        int stinkOnScreen = GameData.instance.pet.stinkOnScreen;
+
+        tmp = witnessCounter - (poopOnScreen + stinkOnScreen + alertCounter);
+
+        if (tmp <= 0)
+            return 0;
+
+        return tmp / 10;
+    }
+    public IEnumerator ShowAndHideEvolutionPointsText ()
+    {
+        float evolutionPoints = generateEvolutionPoints();
+
+        evolutionPointsText.text = "+" + evolutionPoints.ToString();
+
+        while (true)
+        {
+
+            yield return new WaitForSeconds(1);
+            evolutionPointsText.gameObject.SetActive(true);
+            GameData.instance.pet.IncreaseLevelBar(evolutionPoints);
+            yield return new WaitForSeconds(2);
+            evolutionPointsText.gameObject.SetActive(false);
+
+            TotalEvolutionPoints = evolutionPoints;
+            break;
+            
+            
+        }
+    }
+
+}
