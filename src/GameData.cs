@@ -436,7 +436,7 @@ public class GameData : MonoBehaviour {
     {
         AndroidNotificationBuilder notification = new AndroidNotificationBuilder (_noteId, alertAction, message, seconds);
 
-        if (PlayerPrefs.GetInt ("arenotificationsSoundOn", 1) == 1) {
+        if (PlayerPrefs.GetInt ("arenotificationsSoundOn", 1) == 0) {
             		notification.SetSilentNotification ();
 
         } else {

@@ -74,14 +74,14 @@ public class SettingControl : MonoBehaviour
 			// The choice is stored under initCloudSave. Connect does not finish at once, which is
 			// why the coroutine polls for the result.
 			PlayerPrefs.SetInt("initCloudSave", 1);		
-			Singleton<GooglePlayConnection>.Instance.Connect();
+			GooglePlayConnection.Instance.Connect();
 			StartCoroutine(EnableButtonCloudSaveCoroutine());
 		}
 		else
 		{
 			enableCloudSaveButton.SetActive(false);
 			PlayerPrefs.SetInt("initCloudSave", 0);
-			Singleton<GooglePlayConnection>.Instance.Disconnect();
+			GooglePlayConnection.Instance.Disconnect();
 		}			
 	}
 

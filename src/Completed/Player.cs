@@ -67,7 +67,7 @@ namespace Completed
             /// right, and y is 1 or -1 for up or down.
             /// </summary>
             public void MoveLeft(){
-                if (!this.enabled && !rogueLikeGameManager.playersTurn)
+                if (!this.enabled || !rogueLikeGameManager.playersTurn)
                     return;
 
                 // Passing Wall as the type means a Wall blocking the step is handed to OnCantMove,
@@ -76,21 +76,21 @@ namespace Completed
             }
 
             public void MoveRight(){
-                if (!this.enabled && !rogueLikeGameManager.playersTurn)
+                if (!this.enabled || !rogueLikeGameManager.playersTurn)
                     return;
 
                 AttemptMove<Wall>(1, 0);
             }
 
             public void MoveUp(){
-                if (!this.enabled && !rogueLikeGameManager.playersTurn)
+                if (!this.enabled || !rogueLikeGameManager.playersTurn)
                     return;
 
                 AttemptMove<Wall>(0, 1);
             }
 
             public void MoveDown(){
-                if (!this.enabled && !rogueLikeGameManager.playersTurn)
+                if (!this.enabled || !rogueLikeGameManager.playersTurn)
                     return;
 
                 AttemptMove<Wall>(0, -1);
@@ -198,6 +198,7 @@ namespace Completed
 
             public void Restart ()
             {
+                enabled = true;
                 // InitGame increases the day count and lays out a new board.
                 rogueLikeGameManager.InitGame ();
 
