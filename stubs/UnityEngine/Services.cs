@@ -225,9 +225,15 @@ namespace UnityEngine
 		public bool loop;
 		public float volume = 1f;
 		public float pitch = 1f;
+		public bool playOnAwake = true;
 		[NonSerialized] public bool isPlaying;
 		/// <summary>Names of the clips played, oldest first.</summary>
 		[NonSerialized] public List<string> played = new List<string>();
+
+		internal override void OnWake()
+		{
+			if (playOnAwake && clip != null) Play();
+		}
 
 		public void Play()
 		{
