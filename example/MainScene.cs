@@ -358,7 +358,7 @@ public static partial class Scenes
 	{
 		GameObject section = Section("RenameSection", "RENAME");
 		UpdatePetName rename = Add<UpdatePetName>(section, u => { u.namePet = Field(section, "NameInput"); u.placeHolder = Label(section, "Placeholder"); });
-		Btn(section, "RenameButton", rename, "UpdateName");
+		Btn(section, "ConfirmName", rename, "UpdateName");
 		return section;
 	}
 }

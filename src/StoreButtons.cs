@@ -14,9 +14,9 @@ public class StoreButtons : MonoBehaviour {
     }
     if (AndroidInAppPurchaseManager.Client.Inventory.IsProductPurchased("access_all_features")) {
       RemoveAdsBought.SetActive(true);
-      RemoveAdsBuy.SetActive(true);
+      RemoveAdsBuy.SetActive(false);
     } else {
-      RemoveAdsBought.SetActive(true);
+      RemoveAdsBought.SetActive(false);
       RemoveAdsBuy.SetActive(true);
     }
   }

@@ -11,10 +11,6 @@ public abstract class MiniGameTest : GameTest
 		Run("click MiniGamesButton", "click " + button);
 	}
 
-	protected static string TextOf(string name) => Get<Text>(name).text;
-
-	protected static bool Shown(string name) => GameObject.Find(name) != null;
-
 	protected static int Coins => GameData.instance.coins;
 
 	protected static int Happiness => GameData.instance.pet.happinessBar;

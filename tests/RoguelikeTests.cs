@@ -33,24 +33,24 @@ public class RoguelikeTests : MiniGameTest
 	public void RunMovesGivesUpThroughThePanelAndGoesHome()
 	{
 		Open("RoguelikeButton");
-		Assert.Equal("Day 2", TextOf("LevelText"));
+		Assert.Equal("Day 2", Txt("LevelText"));
 		Assert.False(Shown("Controller"));
 		Run("wait 2");
 		Assert.False(Shown("LevelImage"));
-		Assert.Equal("Best: 2 days", TextOf("ScoreText"));
+		Assert.Equal("Best: 2 days", Txt("ScoreText"));
 		TheEnemy.transform.position = new Vector3(6f, 6f, 0f);
 		Run("click Right");
 		Assert.False(Get<RogueLikeGameManager>("GameManager").playersTurn);
 		Run("wait 0.3");
 		Assert.Equal(new Vector3(1f, 0f, 0f), Me.position);
-		Assert.Equal("Food: 99", TextOf("FoodText"));
+		Assert.Equal("Food: 99", Txt("FoodText"));
 		Assert.True(Get<RogueLikeGameManager>("GameManager").playersTurn);
 
 		int coins = Coins, happiness = Happiness;
 		Run("click CloseButton", "click CancelButton");
 		Assert.False(Shown("BackToPetPanel"));
 		Run("click CloseButton", "click ConfirmButton");
-		Assert.Equal(new[] { "2", "2", "16" }, new[] { "ResultScore", "ResultBestScore", "CoinsValue" }.Select(TextOf));
+		Assert.Equal(new[] { "2", "2", "16" }, new[] { "ResultScore", "ResultBestScore", "CoinsValue" }.Select(Txt));
 		Assert.False(Shown("Controller"));
 		Assert.Equal(coins + 16, Coins);
 		Assert.Equal(happiness + 2, Happiness);
@@ -66,14 +66,14 @@ public class RoguelikeTests : MiniGameTest
 		Wall wall = Place(b => b.wallTiles[0], 1, 0).GetComponent<Wall>();
 		Run("click Right", "wait 0.3");
 		Assert.Equal(Vector3.zero, Me.position);
-		Assert.Equal("Food: 99", TextOf("FoodText"));
+		Assert.Equal("Food: 99", Txt("FoodText"));
 		Assert.Equal(2, wall.hp);
 		Assert.Equal("playerChop", Me.GetComponent<Animator>().trigger);
 		Run("click Right", "wait 0.3", "click Right", "wait 0.3");
 		Assert.False(wall.gameObject.activeSelf);
-		Assert.Equal("Food: 97", TextOf("FoodText"));
+		Assert.Equal("Food: 97", Txt("FoodText"));
 		Run("click Up", "wait 0.3");
-		Assert.Equal("Food: 96", TextOf("FoodText"));
+		Assert.Equal("Food: 96", Txt("FoodText"));
 	}
 
 	[Fact]
@@ -82,9 +82,9 @@ public class RoguelikeTests : MiniGameTest
 		OpenClearedBoard();
 		GameObject food = Place(b => b.foodTiles[0], 1, 0), soda = Place(b => b.foodTiles[1], 2, 0);
 		Run("click Right", "wait 0.3");
-		Assert.Equal("+10 Food: 109", TextOf("FoodText"));
+		Assert.Equal("+10 Food: 109", Txt("FoodText"));
 		Run("click Right", "wait 0.3");
-		Assert.Equal("+20 Food: 128", TextOf("FoodText"));
+		Assert.Equal("+20 Food: 128", Txt("FoodText"));
 		Assert.False(food.activeSelf || soda.activeSelf);
 	}
 
@@ -96,14 +96,14 @@ public class RoguelikeTests : MiniGameTest
 		Enemy enemy = TheEnemy;
 		enemy.transform.position = new Vector3(0f, 2f, 0f);
 		Run("click Up", "wait 0.3");
-		Assert.Equal("-10 Food: 89", TextOf("FoodText"));
+		Assert.Equal("-10 Food: 89", Txt("FoodText"));
 		Assert.Equal("enemyAttack", enemy.GetComponent<Animator>().trigger);
 		Assert.Equal(new Vector3(0f, 2f, 0f), enemy.transform.position);
 		enemy.playerDamage = 88;
 		Run("click Up", "wait 0.3");
-		Assert.Equal("-88 Food: 0", TextOf("FoodText"));
+		Assert.Equal("-88 Food: 0", Txt("FoodText"));
 		Assert.True(Shown("GameOverPanel"));
-		Assert.Equal("16", TextOf("CoinsValue"));
+		Assert.Equal("16", Txt("CoinsValue"));
 		Assert.Equal(coins + 16, Coins);
 		Assert.Equal(happiness + 2, Happiness);
 		Assert.False(Get<SoundManagerRoguelike>("GameManager").musicSource.isPlaying);
@@ -118,12 +118,12 @@ public class RoguelikeTests : MiniGameTest
 		Run("click Up", "wait 0.3");
 		Assert.False(Shown("Controller"));
 		Run("wait 1");
-		Assert.Equal("Day 3", TextOf("LevelText"));
+		Assert.Equal("Day 3", Txt("LevelText"));
 		Assert.Equal(Vector3.zero, Me.position);
 		Assert.False(board);
 		Assert.True(Shown("Board"));
 		Assert.Equal(3, PlayerPrefs.GetInt("highScore"));
 		Run("wait 2", "click Right", "wait 0.3");
-		Assert.Equal("Food: 98", TextOf("FoodText"));
+		Assert.Equal("Food: 98", Txt("FoodText"));
 	}
 }

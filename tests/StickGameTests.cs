@@ -42,12 +42,12 @@ public class StickGameTests : MiniGameTest
 		Assert.True(Shown("PausePanel"));
 		Run("click ResumeButton", "wait " + (stand + 2f - 0.6f).ToString(CultureInfo.InvariantCulture), "release 10 10", "wait 1.5");
 		Assert.Equal(1, Get<GameManager>("GameManager").score);
-		Assert.Equal("1", TextOf("ScoreText"));
+		Assert.Equal("1", Txt("ScoreText"));
 		Assert.Contains("score", Get<SoundManager>("SoundManager").mySources.played);
 
 		// A stick too short: the hero walks off, falls, and the results show.
 		Run("touch 10 10", "release 10 10", "wait 2");
-		Assert.Equal(new[] { "1", "1", "5" }, new[] { "ResultScore", "ResultBestScore", "ResultCoins" }.Select(TextOf));
+		Assert.Equal(new[] { "1", "1", "5" }, new[] { "ResultScore", "ResultBestScore", "ResultCoins" }.Select(Txt));
 		Assert.Equal(1, PlayerPrefs.GetInt("BestScore"));
 		Assert.Equal(coins + 5, Coins);
 		Assert.Equal(happiness + 1, Happiness);
@@ -84,8 +84,8 @@ public class StickGameTests : MiniGameTest
 		PlayerPrefs.SetInt("BestScore", 3);
 		Open("StickButton");
 		Run("click PlayButton", "touch 10 10", "release 10 10", "wait 2");
-		Assert.Equal("0", TextOf("ResultScore"));
-		Assert.Equal("3", TextOf("ResultBestScore"));
+		Assert.Equal("0", Txt("ResultScore"));
+		Assert.Equal("3", Txt("ResultBestScore"));
 		Assert.Equal(3, PlayerPrefs.GetInt("BestScore"));
 	}
 

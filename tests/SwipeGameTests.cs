@@ -17,14 +17,14 @@ public class SwipeGameTests : MiniGameTest
 		int coins = Coins, happiness = Happiness;
 		Put("BlueDot(Clone)", 1f, 0f);
 		Run("axis 1 0", "wait 0.2");
-		Assert.Equal("1", TextOf("ScoreText"));
-		Assert.Equal("1", TextOf("HighscoreText"));
-		Assert.Equal("+1", TextOf("PlusOne(Clone)"));
+		Assert.Equal("1", Txt("ScoreText"));
+		Assert.Equal("1", Txt("HighscoreText"));
+		Assert.Equal("+1", Txt("PlusOne(Clone)"));
 		Assert.Contains("scoreup", Player.GetComponent<AudioSource>().played);
 		Put("BlueDot(Clone)", 1f, 1f);
 		Run("touch 100 100", "release 120 300", "wait 0.2");
 		Assert.Equal(new Vector3(1f, 1f, 0f), Player.position);
-		Assert.Equal("2", TextOf("ScoreText"));
+		Assert.Equal("2", Txt("ScoreText"));
 
 		Run("click PauseButton");
 		Vector3 dot = GameObject.Find("BlackDot(Clone)").transform.position;
@@ -35,8 +35,8 @@ public class SwipeGameTests : MiniGameTest
 
 		Put("BlackDot(Clone)", 1f, 1.25f);
 		Run("wait 0.1");
-		Assert.Equal("2", TextOf("GameOverScoreText"));
-		Assert.Equal("2", TextOf("GameOverCoinsText"));
+		Assert.Equal("2", Txt("GameOverScoreText"));
+		Assert.Equal("2", Txt("GameOverCoinsText"));
 		Assert.Equal(2, PlayerPrefs.GetInt("SavedScore"));
 		Assert.Equal(coins + 2, Coins);
 		Assert.Equal(happiness + 2, Happiness);
@@ -44,8 +44,8 @@ public class SwipeGameTests : MiniGameTest
 		Assert.Equal(new Vector3(1f, 1f, 0f), Player.position);
 
 		Run("click RestartButton");
-		Assert.Equal("0", TextOf("ScoreText"));
-		Assert.Equal("2", TextOf("HighscoreText"));
+		Assert.Equal("0", Txt("ScoreText"));
+		Assert.Equal("2", Txt("HighscoreText"));
 		Assert.Equal(Vector3.zero, Player.position);
 	}
 
