@@ -151,8 +151,6 @@ public class PetJobTests : PetTest
 		Assert.True(Shown("LightOn"));
 	}
 
-	// The section's confirm button is also named RenameButton, like the menu's, so typing
-	// "click RenameButton" reaches the menu; the confirm is sent as the button's click does.
 	[Fact]
 	public void RenamingKeepsWordCharactersAndLasts()
 	{
