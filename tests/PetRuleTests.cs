@@ -213,6 +213,20 @@ public class PetRuleTests : PetTest
 		Assert.Equal((820, 95, Pet.enState.idle), (Coins, P.healthBar, P.state));
 	}
 
+	[Fact]
+	public void ABoughtRemoveAdsShowsAsBoughtAndTakesTheAdsManagerAway()
+	{
+		AndroidInAppPurchaseManager.Client.Inventory.AddPurchase("access_all_features");
+		try
+		{
+			Hatch();
+			Assert.True(GameObject.Find("AdsManager").GetComponent<AdsManager>() == null);
+			Run("click StoreButton");
+			Assert.True(Shown("RemoveAdsBought") && !Shown("RemoveAdsBuy"));
+		}
+		finally { AndroidInAppPurchaseManager.Client.Inventory.RemovePurchase("access_all_features"); }
+	}
+
 	[Theory]
 	[InlineData(Pet.enState.idle, 1, 1, Pet.enMoodState.happy, "stink")]
 	[InlineData(Pet.enState.idle, 0, 1, Pet.enMoodState.happy, "sad")]

@@ -19,6 +19,7 @@ public class AndroidInventory {
 
 	public bool IsProductPurchased(string sku) { return _purchased.Contains(sku); }
 
-	// For tests only (code in tests/): marks a product bought.
+	// For tests only (code in tests/): marks a product bought, or unmarks it.
 	public void AddPurchase(string sku) { _purchased.Add(sku); }
+	public void RemovePurchase(string sku) { _purchased.Remove(sku); }
 }

@@ -300,8 +300,7 @@ namespace UnityEngine
 
 		static void Triggers()
 		{
-			BoxCollider2D[] cols = SceneObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components)
-				.OfType<BoxCollider2D>().Where(c => c.enabled && !c.destroyed).ToArray();
+			BoxCollider2D[] cols = Colliders().ToArray();
 			var current = new HashSet<(BoxCollider2D, BoxCollider2D)>();
 			var entered = new List<(BoxCollider2D, BoxCollider2D)>();
 			for (int i = 0; i < cols.Length; i++)

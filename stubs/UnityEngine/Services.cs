@@ -16,7 +16,6 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get; internal set; }
 		public static float timeScale = 1f;
-		public static float time { get { return (float)Engine.now; } }
 	}
 
 	public static class Debug
@@ -24,7 +23,7 @@ namespace UnityEngine
 		public static void Log(object message) { Console.WriteLine(message); }
 	}
 
-	public enum KeyCode { None, Escape, Space, Return, UpArrow, DownArrow, LeftArrow, RightArrow }
+	public enum KeyCode { None, Escape }
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
@@ -139,7 +138,7 @@ namespace UnityEngine
 
 	public enum RuntimePlatform { OSXPlayer, WindowsPlayer, LinuxPlayer, Android }
 
-	public enum SystemLanguage { English, Spanish, French, Portuguese, Italian, Russian, German, Unknown }
+	public enum SystemLanguage { English, Spanish, French, Portuguese, Italian, Russian, Unknown }
 
 	public static class Application
 	{

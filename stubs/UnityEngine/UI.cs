@@ -11,8 +11,6 @@ namespace UnityEngine.Events
 {
 	public delegate void UnityAction();
 
-	public delegate void UnityAction<T0>(T0 arg0);
-
 	[Serializable]
 	public class PersistentCall
 	{
@@ -64,15 +62,7 @@ namespace UnityEngine.Events
 	[Serializable]
 	public class UnityEvent<T0> : UnityEventBase
 	{
-		[NonSerialized] List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
-
-		public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
-
-		public void Invoke(T0 arg0)
-		{
-			InvokeCalls();
-			foreach (UnityAction<T0> a in listeners.ToArray()) a(arg0);
-		}
+		public void Invoke(T0 arg0) { InvokeCalls(); }
 	}
 }
 
@@ -110,7 +100,6 @@ namespace UnityEngine.UI
 		[Serializable]
 		public class SliderEvent : UnityEvent<float> { }
 
-		public float minValue = 0f;
 		public float maxValue = 1f;
 		public SliderEvent onValueChanged = new SliderEvent();
 		[SerializeField] float m_Value;
@@ -121,7 +110,7 @@ namespace UnityEngine.UI
 			get { return m_Value; }
 			set
 			{
-				float v = Math.Clamp(value, minValue, maxValue);
+				float v = Math.Clamp(value, 0f, maxValue);
 				if (v == m_Value) return;
 				m_Value = v;
 				onValueChanged.Invoke(v);
