@@ -140,8 +140,7 @@ namespace UnityEngine
 		public static void Broadcast(string message, object value = null)
 		{
 			foreach (GameObject go in SceneObjects().Where(g => g.activeInHierarchy).ToArray())
-				foreach (Component c in go.components.ToArray())
-					if (!c.destroyed) Call(c, message, value);
+				go.SendMessage(message, value);
 		}
 
 		public static IEnumerable<GameObject> Roots()

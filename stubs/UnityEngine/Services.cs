@@ -37,7 +37,7 @@ namespace UnityEngine
 	{
 		static Touch? touch;
 		static bool pressed, released;
-		static Vector2 releasedAt;
+		static Vector2 at;
 		static float horizontal, vertical;
 		static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
 
@@ -49,10 +49,10 @@ namespace UnityEngine
 		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }
 
 		/// <summary>A finger goes down: the touch begins on the next frame.</summary>
-		public static void Press(float x, float y) { touch = null; pressed = true; releasedAt = new Vector2(x, y); }
+		public static void Press(float x, float y) { touch = null; pressed = true; at = new Vector2(x, y); }
 
 		/// <summary>The finger lifts: the touch ends on the next frame, then it is gone.</summary>
-		public static void Release(float x, float y) { released = touch != null || pressed; releasedAt = new Vector2(x, y); }
+		public static void Release(float x, float y) { released = touch != null || pressed; at = new Vector2(x, y); }
 
 		/// <summary>Arrow keys or a stick, held for the next frame.</summary>
 		public static void SetAxis(float h, float v) { horizontal = h; vertical = v; }
@@ -62,8 +62,8 @@ namespace UnityEngine
 
 		internal static void NextFrame()
 		{
-			if (pressed) { touch = new Touch { position = releasedAt, phase = TouchPhase.Began }; pressed = false; }
-			else if (released && touch != null) { touch = new Touch { position = releasedAt, phase = TouchPhase.Ended }; released = false; }
+			if (pressed) { touch = new Touch { position = at, phase = TouchPhase.Began }; pressed = false; }
+			else if (released && touch != null) { touch = new Touch { position = at, phase = TouchPhase.Ended }; released = false; }
 			else if (touch?.phase == TouchPhase.Ended) touch = null;
 			else if (touch != null) touch = new Touch { position = touch.Value.position, phase = TouchPhase.Stationary };
 		}
