@@ -50,9 +50,9 @@ public static partial class Scenes
 		data.levelBar = Add<Slider>(Obj("LevelBar", iface), s => s.maxValue = 100f);
 		data.nameValue = Label(iface, "Name");
 		data.actualVersion = Label(iface, "Version");
-		data.weightAlert = Obj("WeightAlert", iface, false);
-		data.witnessAlert = Obj("WitnessAlert", iface, false);
-		data.sickAlert = Obj("SickAlert", iface, false);
+		data.weightAlert = Icon("WeightAlert", iface);
+		data.witnessAlert = Icon("WitnessAlert", iface);
+		data.sickAlert = Icon("SickAlert", iface);
 		data.levelBarIncrease = levelIncrease;
 		data.levelScoreUpdate = Label(levelIncrease, "LevelScore");
 		Add<InterfaceAnimation>(iface, a => { a.interfaceUpdate = data; a.InterfaceAnimator = Add<Animator>(iface); });
@@ -230,11 +230,11 @@ public static partial class Scenes
 			u.weight = Label(section, "WeightValue");
 			u.weightIdeal = Label(section, "IdealWeight");
 			u.indicator = indicator;
-			u.weightObese = Obj("Obese", indicator, false);
-			u.weightSkinny = Obj("Skinny", indicator, false);
-			u.stink = Obj("Stink", indicator, false);
-			u.poop = Obj("Poop", indicator, false);
-			u.sick = Obj("Sick", indicator, false);
+			u.weightObese = Icon("Obese", indicator);
+			u.weightSkinny = Icon("Skinny", indicator);
+			u.stink = Icon("Stink", indicator);
+			u.poop = Icon("Poop", indicator);
+			u.sick = Icon("Sick", indicator);
 		});
 		return section;
 	}
@@ -252,8 +252,8 @@ public static partial class Scenes
 			int id = i;
 			GameObject entry = Obj("Witness" + (i + 1), grid);
 			Label(entry, "Name");
-			Obj("Eaten", entry, false);
-			Obj("Alive", entry, false);
+			Icon("Eaten", entry);
+			Icon("Alive", entry);
 			WitnessButtonAction open = Add<WitnessButtonAction>(entry, w => { w.WitnessId = id; w.RenameWitnessPanel = rename; w.ResurrectionPanel = resurrect; });
 			Add<Button>(entry).onClick.AddPersistentListener(open, "ShowWindow");
 			typeof(UpdateWitnessStatus).GetField("witness" + (i + 1)).SetValue(status, entry);
@@ -302,8 +302,8 @@ public static partial class Scenes
 		shop.costSkinObject = Obj("Cost", section);
 		shop.costSkin = Label(shop.costSkinObject, "CostText");
 		shop.levelToUnlock = Label(section, "LevelToUnlock");
-		shop.LockCharacter = Obj("LockCharacter", section, false);
-		shop.LockImage = Obj("LockImage", section, false);
+		shop.LockCharacter = Icon("LockCharacter", section);
+		shop.LockImage = Icon("LockImage", section);
 		shop.ConfirmBtn = Btn(section, "ConfirmSkin", shop, "SetSkin").gameObject;
 		Btn(section, "NextSkin", shop, "ShowNextSkin");
 		Btn(section, "PreviousSkin", shop, "ShowPreviousSkin");

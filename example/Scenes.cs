@@ -82,6 +82,9 @@ public static partial class Scenes
 	// Blank placeholder art.
 	static SpriteRenderer Art(GameObject go) { return Add<SpriteRenderer>(go, r => r.sprite = new Sprite(go.name)); }
 
+	// An inactive object with blank placeholder art, for an icon or marker that the game switches on.
+	static GameObject Icon(string name, GameObject parent) { return Art(Obj(name, parent, false)).gameObject; }
+
 	static BoxCollider2D Box(GameObject go, float w, float h, bool trigger = false)
 	{
 		return Add<BoxCollider2D>(go, b => { b.size = new Vector2(w, h); b.isTrigger = trigger; });

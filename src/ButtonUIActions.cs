@@ -33,7 +33,7 @@ public class ButtonUIActions : MonoBehaviour {
       if (GameObjectToClone.tag == "Section" && !GameData.instance.removeAdsWasPurchased) {
 	adsManager.TopBanner.HideBanner();
       }
-      if (showBannerTop && GameObjectToClone.tag == "Panel")
+      if (showBannerTop && GameObjectToClone.tag == "Panel" && !GameData.instance.removeAdsWasPurchased)
 	adsManager.TopBanner.ShowBanner();
     } 
   }

@@ -65,6 +65,7 @@ public class GameData : MonoBehaviour {
         else if (instance != this)
         {
             Destroy(gameObject);
+            return;
         }
 
         DontDestroyOnLoad(gameObject);

@@ -20,9 +20,9 @@ public class ModifierValuesPet : MonoBehaviour {
   private AdsManager adsManager;
 
 
-  // If it is not the first time on the game, the top banner is hidden and the interstitial is shown.
+  // If it is not the first time on the game and the ads were not removed, the top banner is hidden and the interstitial is shown.
   void Start() {
-    if (GameObject.Find("AdsManager") != null && !GameData.instance.isFirstTime) {
+    if (GameObject.Find("AdsManager") != null && !GameData.instance.isFirstTime && !GameData.instance.removeAdsWasPurchased) {
       adsManager = GameObject.Find("AdsManager").GetComponent<AdsManager>();
       adsManager.TopBanner.HideBanner();
       adsManager.InterstitialBanner.ShowBanner();

@@ -210,6 +210,8 @@ public class PetJobTests : PetTest
 		Run("click NextSkin");
 		Assert.Equal(("Young god", "Need L1"), (Txt("Description"), Txt("LevelToUnlock")));
 		Assert.True(Shown("LockCharacter") && !Shown("ConfirmSkin"));
+		Run("show");
+		Assert.Contains("LockCharacter", Out);
 		Run("click NextSkin", "click NextSkin", "click NextSkin", "click NextSkin");
 		Assert.Equal(("Golden idol", "1500"), (Txt("Description"), Txt("CostText")));
 		Assert.True(Shown("SkinImage5") && Shown("ConfirmSkin") && !Shown("LockCharacter"));
@@ -241,8 +243,8 @@ public class PetJobTests : PetTest
 		Hatch();
 		Run("click SettingsButton");
 		Assert.Equal((1f, 1f, 1f), (Get<Slider>("SoundSwitch").value, Get<Slider>("NotificationsSwitch").value, Get<Slider>("NotificationsSoundSwitch").value));
-		Run("set SoundSwitch 0", "set NotificationsSoundSwitch 0");
-		Assert.Equal(0f, AudioListener.volume);
+		Run("set SoundSwitch 0", "set NotificationsSoundSwitch 0", "click CloseButton", "load Main", "click SettingsButton");
+		Assert.Equal((0f, 0f, 0f), (AudioListener.volume, Get<Slider>("SoundSwitch").value, Get<Slider>("NotificationsSoundSwitch").value));
 		Run("quit");
 		Assert.NotEmpty(Scheduled);
 		Assert.All(Scheduled, n => Assert.True(n.Silent));

@@ -133,8 +133,8 @@ public class PetRuleTests : PetTest
 		P.weight = weight - 1f;
 		P.AddWeight(1);
 		Assert.Equal((state, state == "correct" ? 0 : 1, weight == 0f ? 1 : 0), (P.weightState, P.weightAlert, P.sick));
-		Run("click CloseButton");
-		Assert.Equal((state != "correct", weight == 0f), (Shown("WeightAlert"), Shown("SickAlert")));
+		Run("click CloseButton", "show");
+		Assert.Equal((state != "correct", weight == 0f), (Out.Contains("WeightAlert"), Out.Contains("SickAlert")));
 	}
 
 	[Fact]
@@ -220,9 +220,15 @@ public class PetRuleTests : PetTest
 		try
 		{
 			Hatch();
+			PlayerPrefs.SetInt("removeAdsWasPurchased", 1);
+			Relaunch();
 			Assert.True(GameObject.Find("AdsManager").GetComponent<AdsManager>() == null);
 			Run("click StoreButton");
 			Assert.True(Shown("RemoveAdsBought") && !Shown("RemoveAdsBuy"));
+			Run("click FoodButton", "click FishButton", "click ConfirmButton", "wait 3");
+			Assert.Equal((980, 30), (Coins, P.hungerBar));
+			Assert.DoesNotContain("Ads:", Out);
+			Assert.DoesNotContain("Exception", Out);
 		}
 		finally { AndroidInAppPurchaseManager.Client.Inventory.RemovePurchase("access_all_features"); }
 	}

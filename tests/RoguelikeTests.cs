@@ -88,8 +88,12 @@ public class RoguelikeTests : MiniGameTest
 		Assert.False(food.activeSelf || soda.activeSelf);
 	}
 
-	[Fact]
-	public void EnemyAttacksTakeFoodAndNoFoodEndsTheRun()
+	// The run ends once, by an enemy's attack while a second enemy has still to move, or by the
+	// player's own step with the enemy beside it.
+	[Theory]
+	[InlineData(88, 1, "-88 Food: 0")]
+	[InlineData(87, 2, "Food: 0")]
+	public void EnemyAttacksTakeFoodAndNoFoodEndsTheRunOnce(int damage, int steps, string food)
 	{
 		OpenClearedBoard();
 		int coins = Coins, happiness = Happiness;
@@ -99,9 +103,10 @@ public class RoguelikeTests : MiniGameTest
 		Assert.Equal("-10 Food: 89", Txt("FoodText"));
 		Assert.Equal("enemyAttack", enemy.GetComponent<Animator>().trigger);
 		Assert.Equal(new Vector3(0f, 2f, 0f), enemy.transform.position);
-		enemy.playerDamage = 88;
-		Run("click Up", "wait 0.3");
-		Assert.Equal("-88 Food: 0", Txt("FoodText"));
+		enemy.playerDamage = damage;
+		if (steps == 1) Place(b => b.enemyTiles[0], 1, 1);
+		for (int i = 0; i < steps; i++) Run("click Up", "wait 0.3");
+		Assert.Equal(food, Txt("FoodText"));
 		Assert.True(Shown("GameOverPanel"));
 		Assert.Equal("16", Txt("CoinsValue"));
 		Assert.Equal(coins + 16, Coins);

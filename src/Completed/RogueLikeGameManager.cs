@@ -146,6 +146,10 @@ namespace Completed
 
 		public void GameOver()
 		{
+			// The run ends here: no more enemy turns start, and the one under way stops.
+			enabled = false;
+			StopAllCoroutines();
+
 			ShowLevelImage(false);
 
 			gameoverPanelLang.SetActive(true);
