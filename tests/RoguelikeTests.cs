@@ -41,7 +41,7 @@ public class RoguelikeTests : MiniGameTest
 		TheEnemy.transform.position = new Vector3(6f, 6f, 0f);
 		Run("click Right");
 		Assert.False(Get<RogueLikeGameManager>("GameManager").playersTurn);
-		Run("wait 0.3");
+		Run("click Right", "wait 0.3");
 		Assert.Equal(new Vector3(1f, 0f, 0f), Me.position);
 		Assert.Equal("Food: 99", Txt("FoodText"));
 		Assert.True(Get<RogueLikeGameManager>("GameManager").playersTurn);
