@@ -296,7 +296,7 @@ public class GameControllerSwipe : MonoBehaviour
         // Instancia el prefab de puntos azules, la posicion se elige de forma aleatoria siendo la derecha, izquierda, arriba o abajo
         int i = Random.Range(-1, 2);
         int j = Random.Range(-1, 2);
-        Vector2 randomPos = new Vector2(startPosition.x + i * verticalValue, startPosition.y + j * horizontalValue);
+        Vector2 randomPos = new Vector2(startPosition.x + i * horizontalValue, startPosition.y + j * verticalValue);
 
         // Exact float positions are compared. When the draw lands on the player's position, the
         // method calls itself and draws again, and each retry has a 1 in 9 chance of repeating.
@@ -432,7 +432,7 @@ public class GameControllerSwipe : MonoBehaviour
         {
             Time.timeScale = 1;
             pause = false;
-            controlsON = true;
+            controlsON = !isGameOver;
         }
         else
         {

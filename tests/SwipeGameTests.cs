@@ -57,5 +57,10 @@ public class SwipeGameTests : MiniGameTest
 		Assert.Equal(new Vector3(1f, 1f, 0f), Player.position);
 		foreach (string move in new[] { "-1 0", "-1 0", "-1 0", "0 -1", "0 -1", "0 -1" }) Run("axis " + move, "wait 0.1");
 		Assert.Equal(new Vector3(-1f, -1f, 0f), Player.position);
+
+		// Blue dots keep to the columns when the rows lie further apart.
+		Player.GetComponent<GameControllerSwipe>().verticalValue = 2f;
+		for (int n = 0; n < 20; n++) Player.gameObject.SendMessage("SpawnBlue");
+		Assert.All(GameObject.FindGameObjectsWithTag("Point"), b => Assert.InRange(b.transform.position.x, -1f, 1f));
 	}
 }
