@@ -30,10 +30,10 @@ public class ButtonUIActions : MonoBehaviour {
 	ClearGameObjectsWithTag("Panel");
       }
       CloneGameObjectFunction(GameObjectToClone);
-      if (GameObjectToClone.tag == "Section" && !GameData.instance.removeAdsWasPurchased) {
+      if (GameObjectToClone.tag == "Section" && !GameData.instance.removeAdsWasPurchased && adsManager != null) {
 	adsManager.TopBanner.HideBanner();
       }
-      if (showBannerTop && GameObjectToClone.tag == "Panel" && !GameData.instance.removeAdsWasPurchased)
+      if (showBannerTop && GameObjectToClone.tag == "Panel" && !GameData.instance.removeAdsWasPurchased && adsManager != null)
 	adsManager.TopBanner.ShowBanner();
     } 
   }
@@ -68,7 +68,7 @@ public class ButtonUIActions : MonoBehaviour {
   public void ClearAll() {
     ClearGameObjectsWithTag("Section");
     ClearGameObjectsWithTag("Panel");
-    if (!GameData.instance.removeAdsWasPurchased) {
+    if (!GameData.instance.removeAdsWasPurchased && adsManager != null) {
       adsManager.TopBanner.HideBanner();
     }
   }

@@ -153,7 +153,7 @@ public class GameData : MonoBehaviour {
 
             catch (Exception e)
             {
-
+                Debug.Log("Save error " + e.ToString());
             }
         }
 		
@@ -175,6 +175,7 @@ public class GameData : MonoBehaviour {
 
                 catch (Exception e)
                 {
+                    Debug.Log("Save error " + e.ToString());
                 }
             }
 
@@ -193,6 +194,7 @@ public class GameData : MonoBehaviour {
 
                 catch (Exception e)
                 {
+                    Debug.Log("Load error " + e.ToString());
                 }
 
 

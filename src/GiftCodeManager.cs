@@ -10,7 +10,8 @@ public class GiftCodeManager : MonoBehaviour {
     public void SetCode()
     {
         
-        int code = int.Parse(codeInput.text);
+        int code;
+        int.TryParse(codeInput.text, out code);
 
         if (IsUsedCode(code))
         {
@@ -73,7 +74,7 @@ public class GiftCodeManager : MonoBehaviour {
 
             default:
                 message.text = "WRONG CODE";
-                break;
+                return;
         }
 
         PlayerPrefs.SetInt(code.ToString(), 1);

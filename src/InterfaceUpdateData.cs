@@ -68,6 +68,7 @@ public class InterfaceUpdateData : MonoBehaviour {
 
     public void RefreshData()
     {
+        _gamedata = GameData.instance;
         if (_gamedata != null)
         {
             hungerPercent.text = _gamedata.pet.hungerBar.ToString() + "%";

@@ -22,7 +22,7 @@ public class ModifierValuesPet : MonoBehaviour {
 
   // If it is not the first time on the game and the ads were not removed, the top banner is hidden and the interstitial is shown.
   void Start() {
-    if (GameObject.Find("AdsManager") != null && !GameData.instance.isFirstTime && !GameData.instance.removeAdsWasPurchased) {
+    if (GameObject.Find("AdsManager") != null && GameObject.Find("AdsManager").GetComponent<AdsManager>() != null && !GameData.instance.isFirstTime && !GameData.instance.removeAdsWasPurchased) {
       adsManager = GameObject.Find("AdsManager").GetComponent<AdsManager>();
       adsManager.TopBanner.HideBanner();
       adsManager.InterstitialBanner.ShowBanner();

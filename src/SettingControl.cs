@@ -87,7 +87,10 @@ public class SettingControl : MonoBehaviour
 
 	public void SaveGameUI()
 	{
-		_saveManager.ShowSavedGamesUI();
+		if(_saveManager != null)
+		{
+			_saveManager.ShowSavedGamesUI();
+		}
 	}
 
 	public void DeepSleep()

@@ -85,7 +85,7 @@ public class SkinSelectorManager : MonoBehaviour
 		{
 			indexImagePosition-=1;
 		}
-		if(SkinsImages[indexImagePosition+1] !=null)
+		if(indexImagePosition+1 < SkinsImages.Length && SkinsImages[indexImagePosition+1] !=null)
 		{
 			SkinsImages[indexImagePosition+1].SetActive(false);		
 		}

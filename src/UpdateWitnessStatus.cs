@@ -1,7 +1,7 @@
 /*
  * Shows the ten achievement entries. For each index i, a witnessStatus[i] of 1 shows the text
- * witness[i] and enables child 2; any other value shows witness[i] followed by " (!)" and enables
- * child 1. The fields witness1 to witness10 map to indices 0 to 9.
+ * witness[i] and enables child 2 only; any other value shows witness[i] followed by " (!)" and
+ * enables child 1 only. The fields witness1 to witness10 map to indices 0 to 9.
  */
 using UnityEngine;
 using UnityEngine.UI;
@@ -40,6 +40,7 @@ public class UpdateWitnessStatus : MonoBehaviour
 	    {
 		    this.witness1.transform.GetChild(0).gameObject.GetComponent<Text>().text = GameData.instance.pet.witness[0];
 		    this.witness1.transform.GetChild(2).gameObject.SetActive(true);
+		    this.witness1.transform.GetChild(1).gameObject.SetActive(false);
 	    }
 	    else
 	    {
@@ -47,6 +48,7 @@ public class UpdateWitnessStatus : MonoBehaviour
             // and appends " (!)".
             this.witness1.transform.GetChild(0).gameObject.GetComponent<Text>().text = GameData.instance.pet.witness[0] + " (!)";
             this.witness1.transform.GetChild(1).gameObject.SetActive(true);
+            this.witness1.transform.GetChild(2).gameObject.SetActive(false);
         }
 
 	    // Same pattern for index 1: a status of 1 shows the plain text and child 2.
@@ -54,44 +56,52 @@ public class UpdateWitnessStatus : MonoBehaviour
         {
             this.witness2.transform.GetChild(0).gameObject.GetComponent<Text>().text = GameData.instance.pet.witness[1];
             this.witness2.transform.GetChild(2).gameObject.SetActive(true);
+            this.witness2.transform.GetChild(1).gameObject.SetActive(false);
 	    }
 	    else
 	    {
             this.witness2.transform.GetChild(0).gameObject.GetComponent<Text>().text = GameData.instance.pet.witness[1] + " (!)";
             this.witness2.transform.GetChild(1).gameObject.SetActive(true);
+            this.witness2.transform.GetChild(2).gameObject.SetActive(false);
         }
 
 	    if (GameData.instance.pet.witnessStatus[2] == 1)
         {
             this.witness3.transform.GetChild(0).gameObject.GetComponent<Text>().text = GameData.instance.pet.witness[2];
             this.witness3.transform.GetChild(2).gameObject.SetActive(true);
+            this.witness3.transform.GetChild(1).gameObject.SetActive(false);
 	    }
 	    else
 	    {
             this.witness3.transform.GetChild(0).gameObject.GetComponent<Text>().text = GameData.instance.pet.witness[2] + " (!)";
             this.witness3.transform.GetChild(1).gameObject.SetActive(true);
+            this.witness3.transform.GetChild(2).gameObject.SetActive(false);
         }
 
 	    if (GameData.instance.pet.witnessStatus[3] == 1)
         {
             this.witness4.transform.GetChild(0).gameObject.GetComponent<Text>().text = GameData.instance.pet.witness[3];
             this.witness4.transform.GetChild(2).gameObject.SetActive(true);
+            this.witness4.transform.GetChild(1).gameObject.SetActive(false);
 	    }
 	    else
 	    {
             this.witness4.transform.GetChild(0).gameObject.GetComponent<Text>().text = GameData.instance.pet.witness[3] + " (!)";
             this.witness4.transform.GetChild(1).gameObject.SetActive(true);
+            this.witness4.transform.GetChild(2).gameObject.SetActive(false);
         }
 
 	    if (GameData.instance.pet.witnessStatus[4] == 1)
         {
             this.witness5.transform.GetChild(0).gameObject.GetComponent<Text>().text = GameData.instance.pet.witness[4];
             this.witness5.transform.GetChild(2).gameObject.SetActive(true);
+            this.witness5.transform.GetChild(1).gameObject.SetActive(false);
 	    }
 	    else
 	    {
             this.witness5.transform.GetChild(0).gameObject.GetComponent<Text>().text = GameData.instance.pet.witness[4] + " (!)";
             this.witness5.transform.GetChild(1).gameObject.SetActive(true);
+            this.witness5.transform.GetChild(2).gameObject.SetActive(false);
         }
 
 	    // Index 5 drives witness6.
@@ -99,44 +109,52 @@ public class UpdateWitnessStatus : MonoBehaviour
         {
             this.witness6.transform.GetChild(0).gameObject.GetComponent<Text>().text = GameData.instance.pet.witness[5];
             this.witness6.transform.GetChild(2).gameObject.SetActive(true);
+            this.witness6.transform.GetChild(1).gameObject.SetActive(false);
 	    }
 	    else
 	    {
             this.witness6.transform.GetChild(0).gameObject.GetComponent<Text>().text = GameData.instance.pet.witness[5] + " (!)";
             this.witness6.transform.GetChild(1).gameObject.SetActive(true);
+            this.witness6.transform.GetChild(2).gameObject.SetActive(false);
         }
 
 	    if (GameData.instance.pet.witnessStatus[6] == 1)
         {
             this.witness7.transform.GetChild(0).gameObject.GetComponent<Text>().text = GameData.instance.pet.witness[6];
             this.witness7.transform.GetChild(2).gameObject.SetActive(true);
+            this.witness7.transform.GetChild(1).gameObject.SetActive(false);
 	    }
 	    else
 	    {
             this.witness7.transform.GetChild(0).gameObject.GetComponent<Text>().text = GameData.instance.pet.witness[6] + " (!)";
             this.witness7.transform.GetChild(1).gameObject.SetActive(true);
+            this.witness7.transform.GetChild(2).gameObject.SetActive(false);
         }
 
 	    if (GameData.instance.pet.witnessStatus[7] == 1)
         {
             this.witness8.transform.GetChild(0).gameObject.GetComponent<Text>().text = GameData.instance.pet.witness[7];
             this.witness8.transform.GetChild(2).gameObject.SetActive(true);
+            this.witness8.transform.GetChild(1).gameObject.SetActive(false);
 	    }
 	    else
 	    {
             this.witness8.transform.GetChild(0).gameObject.GetComponent<Text>().text = GameData.instance.pet.witness[7] + " (!)";
             this.witness8.transform.GetChild(1).gameObject.SetActive(true);
+            this.witness8.transform.GetChild(2).gameObject.SetActive(false);
         }
 
 	    if (GameData.instance.pet.witnessStatus[8] == 1)
         {
             this.witness9.transform.GetChild(0).gameObject.GetComponent<Text>().text = GameData.instance.pet.witness[8];
             this.witness9.transform.GetChild(2).gameObject.SetActive(true);
+            this.witness9.transform.GetChild(1).gameObject.SetActive(false);
 	    }
 	    else
 	    {
             this.witness9.transform.GetChild(0).gameObject.GetComponent<Text>().text = GameData.instance.pet.witness[8] + " (!)";
             this.witness9.transform.GetChild(1).gameObject.SetActive(true);
+            this.witness9.transform.GetChild(2).gameObject.SetActive(false);
         }
 
 	    // The last block reads index 9, so arrays with fewer than ten entries throw here or
@@ -145,11 +163,13 @@ public class UpdateWitnessStatus : MonoBehaviour
         {
             this.witness10.transform.GetChild(0).gameObject.GetComponent<Text>().text = GameData.instance.pet.witness[9];
             this.witness10.transform.GetChild(2).gameObject.SetActive(true);
+            this.witness10.transform.GetChild(1).gameObject.SetActive(false);
 	    }
 	    else
 		{
             this.witness10.transform.GetChild(0).gameObject.GetComponent<Text>().text = GameData.instance.pet.witness[9] + " (!)";
             this.witness10.transform.GetChild(1).gameObject.SetActive(true);
+            this.witness10.transform.GetChild(2).gameObject.SetActive(false);
         }
     }
 }

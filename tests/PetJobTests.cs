@@ -184,7 +184,7 @@ public class PetJobTests : PetTest
 		Assert.False(Shown("ResurrectionPanel"));
 		Assert.Equal((1, 500, 10), (P.witnessStatus[7], Coins, P.witnessAliveCounter));
 		Assert.Equal("Randolph", Name(8));
-		Assert.True(In("Witness8", "Alive").activeSelf);
+		Assert.True(In("Witness8", "Alive").activeSelf && !In("Witness8", "Eaten").activeSelf);
 		Assert.Equal("10", Txt("Witnesses"));
 	}
 

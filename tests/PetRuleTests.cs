@@ -213,14 +213,17 @@ public class PetRuleTests : PetTest
 		Assert.Equal((820, 95, Pet.enState.idle), (Coins, P.healthBar, P.state));
 	}
 
-	[Fact]
-	public void ABoughtRemoveAdsShowsAsBoughtAndTakesTheAdsManagerAway()
+	// Without the stored flag the purchase was made before the prefs were cleared.
+	[Theory]
+	[InlineData(true)]
+	[InlineData(false)]
+	public void ABoughtRemoveAdsShowsAsBoughtAndTakesTheAdsManagerAway(bool flagStored)
 	{
 		AndroidInAppPurchaseManager.Client.Inventory.AddPurchase("access_all_features");
 		try
 		{
 			Hatch();
-			PlayerPrefs.SetInt("removeAdsWasPurchased", 1);
+			if (flagStored) PlayerPrefs.SetInt("removeAdsWasPurchased", 1);
 			Relaunch();
 			Assert.True(GameObject.Find("AdsManager").GetComponent<AdsManager>() == null);
 			Run("click StoreButton");
