@@ -48,7 +48,7 @@ public class ButtonUIActions : MonoBehaviour {
       return;
     }
     ClearGameObjectsWithTag(Clone.tag);
-    GameObject window = (GameObject)Instantiate(Clone, GameObjectToClone.transform.position, Clone.transform.rotation);
+    GameObject window = Instantiate(Clone, GameObjectToClone.transform.position, Clone.transform.rotation);
     window.transform.SetParent(goTransform, false);
   }
 

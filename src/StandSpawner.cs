@@ -25,7 +25,7 @@ public class StandSpawner : MonoBehaviour {
 
         float fromX = -screenWidth / 2;
         Vector3 pos = new Vector3(fromX, stand.transform.position.y, stand.transform.position.z);
-        currentStand = Instantiate(stand, pos, Quaternion.identity) as GameObject;
+        currentStand = Instantiate(stand, pos, Quaternion.identity);
         currentStand.transform.parent = transform;
 
         nextStand = SpawnStand(0);
@@ -38,7 +38,7 @@ public class StandSpawner : MonoBehaviour {
         // farthest at 2 and a distance of 5.625 give an x between 5.625 and 7.625.
         float x = Random.Range(neareast.position.x + distance, farthest.position.x + distance);
         Vector3 pos = new Vector3(x, neareast.position.y, neareast.position.z);
-        GameObject standGO = Instantiate(stand, pos, Quaternion.identity) as GameObject;
+        GameObject standGO = Instantiate(stand, pos, Quaternion.identity);
         // Adds between -0.8 and 0.2 to the x scale, so a prefab with a scale of 1 ends up between
         // 0.2 and 1.2 wide.
         standGO.transform.localScale += Random.Range(-0.8f, 0.2f) * Vector3.right;
