@@ -16,18 +16,17 @@ public class EvolutionPointsManager : MonoBehaviour {
     
     float generateEvolutionPoints()
     {
-        float tmp = 0;
         int alertCounter = GameData.instance.pet.weightAlert;
         int witnessCounter = GameData.instance.pet.witnessAliveCounter;
         int poopOnScreen = GameData.instance.pet.poopOnScreen;
         int stinkOnScreen = GameData.instance.pet.stinkOnScreen;
 
-        tmp = witnessCounter - (poopOnScreen + stinkOnScreen + alertCounter);
+        float points = witnessCounter - (poopOnScreen + stinkOnScreen + alertCounter);
 
-        if (tmp <= 0)
+        if (points <= 0)
             return 0;
 
-        return tmp / 10;
+        return points / 10;
     }
     public IEnumerator ShowAndHideEvolutionPointsText ()
     {

@@ -300,7 +300,7 @@ public class GameControllerSwipe : MonoBehaviour
 
         // Exact float positions are compared. When the draw lands on the player's position, the
         // method calls itself and draws again, and each retry has a 1 in 9 chance of repeating.
-        if (new Vector2(randomPos.x, randomPos.y) != new Vector2(transform.position.x, transform.position.y))
+        if (randomPos != new Vector2(transform.position.x, transform.position.y))
         {
             // Una vez obtenida la posicion instancia el prefab en esa posicion
             Instantiate(blueDotPrefab, randomPos, Quaternion.identity);

@@ -405,8 +405,7 @@ public class GameData : MonoBehaviour {
 
 		pet.witness = witnessNameParam.Split('#');
 
-		string valores = witnessStatusParam;
-		string[] valoresarray = valores.Split('#');
+		string[] valoresarray = witnessStatusParam.Split('#');
 
 		for (int x = 0; x < 10; x++)
 		{
@@ -540,12 +539,9 @@ public class GameData : MonoBehaviour {
         GameObject tempPetObject = Instantiate(this.transform.GetChild(0).gameObject);
         Pet tempPet = tempPetObject.GetComponent<Pet>();
 
-        int count = 0;
-
         for (int x = 0; x <= 17280; x++)
         {
-            tempPet.LivingLogics(_loopOptimizer, count * _loopOptimizer);
-            count++;
+            tempPet.LivingLogics(_loopOptimizer, x * _loopOptimizer);
         }
 
         Destroy(tempPetObject);
@@ -566,8 +562,7 @@ public class GameData : MonoBehaviour {
 
     public string convertDataToJSON()
     {
-        string dataJson;
-        dataJson = JsonUtility.ToJson(new CloudDataCthulhu()
+        return JsonUtility.ToJson(new CloudDataCthulhu()
         {
 
             petName = pet.namePet,
@@ -589,8 +584,6 @@ public class GameData : MonoBehaviour {
             witnessStatusString = convertArrayWitnessStatusToString(pet.witnessStatus)
 
         });
-
-        return dataJson;
     }
     
 

@@ -56,7 +56,7 @@ public class GameUI : MonoBehaviour {
     {
         gameOverPanel.SetActive(true);
         int score = Singleton<GameManager>.GetInstance().score;
-        resultScore.text = "" +Singleton<GameManager>.GetInstance().score;
+        resultScore.text = "" + score;
         // GameManager.GameOver has already saved the best score before the fall animation ends and
         // this runs, so the value shown already includes this run.
         resultBestScore.text = "" + Singleton<GameManager>.GetInstance().bestScore;

@@ -38,10 +38,7 @@ public class InterfaceUpdateData : MonoBehaviour {
     public void LevelBarIncreace()
     {
         
-        float bonusPoints = 0;
-
-        
-        bonusPoints = _gamedata.pet.witnessAliveCounter * 0.1f;
+        float bonusPoints = _gamedata.pet.witnessAliveCounter * 0.1f;
 
         _gamedata.pet.levelBar += bonusPoints;
 

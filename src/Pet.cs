@@ -179,7 +179,7 @@ public class Pet : MonoBehaviour {
     float increaseOnePercent = ((float)witnessAliveCounter / 10) / timeToIncreaseOnePercent;
     levelBar += ((increaseOnePercent)* blockTime);
     if (levelBar >= 100) {
-      levelBar = 000f;
+      levelBar = 0f;
       level += 1;
       if (level == 1) {
 	stage = enStage.Adolescence;
