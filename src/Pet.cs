@@ -150,7 +150,7 @@ public class Pet : MonoBehaviour {
     MoodLogic();
     EatWitnessLogic(blockTime, seconds);
     StinkLogic(blockTime, seconds);
-    LevelBarCoroutine(blockTime, seconds);
+    LevelBarLogic(blockTime, seconds);
 		
   }
 	
@@ -167,7 +167,7 @@ public class Pet : MonoBehaviour {
     }
   }
 	
-  public void LevelBarCoroutine(int blockTime, int seconds = 0) {
+  public void LevelBarLogic(int blockTime, int seconds = 0) {
     if (witnessAliveCounter <= 3) {
       witnessAlert = 1;
     } else {

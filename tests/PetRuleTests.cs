@@ -101,19 +101,19 @@ public class PetRuleTests : PetTest
 		for (int level = 1; level <= 5; level++)
 		{
 			P.levelBar = 99.9f;
-			P.LevelBarCoroutine(1000, 60);
+			P.LevelBarLogic(1000, 60);
 			Assert.Equal((level, stages[level - 1], 0f), (P.level, P.stage, P.levelBar));
 		}
 		Assert.Equal(5, Scheduled.Count(n => n.Message == "Your old god grew stronger." && n.Seconds == 60));
 		P.witnessStatus = new[] { 1, 1, 1, 0, 0, 0, 0, 0, 0, 0 };
 		P.UpdateWitnessAliveCounter();
-		P.LevelBarCoroutine(3500);
+		P.LevelBarLogic(3500);
 		Assert.Equal((1, 0.3f), (P.witnessAlert, (float)Math.Round(P.levelBar, 4)));
 		Run("click CloseButton");
 		Assert.True(Shown("WitnessAlert"));
 		P.witnessStatus = new int[10];
 		P.UpdateWitnessAliveCounter();
-		P.LevelBarCoroutine(3500);
+		P.LevelBarLogic(3500);
 		Assert.Equal(0.3f, P.levelBar, 4);
 	}
 
