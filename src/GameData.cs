@@ -587,7 +587,7 @@ public class GameData : MonoBehaviour {
     }
     
 
-    public void LoadFileXML(string dataCloud)
+    public void LoadDataFromJSON(string dataCloud)
     {
         CloudDataCthulhu dataCloudParse = JsonUtility.FromJson<CloudDataCthulhu>(dataCloud);
         

@@ -13,6 +13,6 @@ public class UnionSaveManager : MonoBehaviour {
 	}
 
 	public void ShowSavedGamesUI () {
-		SavedGames.ShowSavedGamesUI(GameData.instance.convertDataToJSON, GameData.instance.LoadFileXML);
+		SavedGames.ShowSavedGamesUI(GameData.instance.convertDataToJSON, GameData.instance.LoadDataFromJSON);
 	}
 }
